@@ -176,9 +176,8 @@ public class ClothAttacherObjects : Interactable
 
                         if (placeData.arrayOfPoints.Length != 0)
                         {
-                            // Unlike the overlap branch, a -1 result is not checked here before
-                            // indexing.
                             int index = FindNearestAvailableChildPointInArea(j);
+                            if (index == -1) continue;
 
 
                             Transform targetPoint = placeData.arrayOfPoints[index];

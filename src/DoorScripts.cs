@@ -110,7 +110,7 @@ public class DoorScripts : MonoBehaviour {
 
     void ShowAds()
     {
-        
+        TsAdsManager.ShowAdmobInterstitial();
     }
 
 }

@@ -1,5 +1,7 @@
 using UnityEngine;
 using GoogleMobileAds.Api;
+using UnityEngine.Advertisements;
+using ChartboostSDK;
 
 public enum AMPosition
 {
@@ -91,16 +93,20 @@ public class TsAdsManager : MonoBehaviour {
 
 	private static void InitializeAdmobBanner()
 	{
-
+		banner = new BannerView (AMBannerLoc, AdSize.SmartBanner, (AdPosition)System.Enum.Parse (typeof(AdPosition), BannerPosLoc));
+		banner.LoadAd (createAdRequest ());
 	}
 
 	public static void InitializeAdmobInterstitial()
 	{
-
+		interstitial = new InterstitialAd (AMInterstitialLoc);
+		interstitial.LoadAd (createAdRequest ());
 	}
 
 	public static void ShowAdmobInterstitial(){
-
+		if (interstitial.IsLoaded ()) {
+			interstitial.Show ();
+		}
 	}
 
 	private static AdRequest createAdRequest()
@@ -114,31 +120,38 @@ public class TsAdsManager : MonoBehaviour {
 
 	public static void VisibleAdmob()
 	{
+		banner.Show ();
 	}
 
 	public static void HideAdmob()
 	{
+		banner.Hide ();
 	}
 
 	public void InitializeUnityAds()
 	{
+		Advertisement.Initialize (AndroidUnityIDLoc);
 	}
 
 	public static void ShowUnityAd()
 	{
+		Advertisement.Show ();
 	}
 
 
 	private void InitializeChartboost()
 	{
+		Chartboost.cacheInterstitial (CBLocation.Default);
 	}
 
 	public static void ShowChartboost()
 	{
+		Chartboost.showInterstitial (CBLocation.Default);
 	}
 
 	public static void RateUs()
 	{
+		Application.OpenURL ("market://details?id=" + GooglePackageLoc);
 	}
 
 	/// <summary>
