@@ -114,15 +114,16 @@ public static class Program
         }
 
         // The forest: every Colider reads the rocks at Start.
-        GameObject rock1 = Make("rock1", 12.5f, 3, 1, 1), rock2 = Make("rock2", 13.5f, 3, 1, 1);
-        GameObject cage1 = Make("cage1", 9, -3, 1, 1.5f), cage2 = Make("cage2", 11, -3, 1, 1.5f);
+        GameObject rock = Make("Rock", 13, 2, 1, 1, null, true), ropeTrap = Make("RopeTrap", 8, 2, 1, 2, null, true);
+        GameObject rock1 = Make("rock1", 12.5f, 3, 1, 1, rock.transform), rock2 = Make("rock2", 13.5f, 3, 1, 1, rock.transform);
+        GameObject cage1 = Make("cage1", 9, -3, 1, 1.5f, ropeTrap.transform), cage2 = Make("cage2", 11, -3, 1, 1.5f, ropeTrap.transform);
         cage1.SetActive(false);
         cage2.SetActive(false);
         GameObject log = Make("Log", 10, -3, 3, 1, null, true);
         Transform logItems = Make("LogItems", 10, -2.5f, 0, 0, log.transform).transform;
         Item<Interactable>("Mushroom", 9.5f, -2.5f).transform.parent = logItems;
         Item<Interactable>("Acorn", 10.5f, -2.5f).transform.parent = logItems;
-        GameObject fire = Make("fire", 20, -2.5f, 1, 1);
+        GameObject heater = Make("woodenHeater", 20, -3, 2, 1, null, true), fire = Make("fire", 20, -2.5f, 1, 1, heater.transform);
         fire.AddComponent<ParticleSystem>().Play();
         Colider Colider(GameObject o)
         {
@@ -136,15 +137,15 @@ public static class Program
             c.cokedMEat = new Sprite("cookedMeat", 1, 0.6f);
             return c;
         }
-        Colider(Make("RopeTrap", 8, 2, 1, 2, null, true));
-        Colider(Make("Rock", 13, 2, 1, 1, null, true));
+        Colider(ropeTrap);
+        Colider(rock);
         Colider(Make("waters", 15, -3, 2, 1, null, true));
         Item<Interactable>("Apple", 15, -1, "Eatable", areas[0]);
         Interactable axe = Item<Interactable>("Axe", 12, -1);
         Colider(axe.gameObject);
         axe.gameObject.AddComponent<Animator>().enabled = false;
         Make("Tree", 17, 0, 1, 4, null, true, "cutAbleTree").AddComponent<Animator>().enabled = false;
-        Colider(Make("woodenHeater", 20, -3, 2, 1, null, true));
+        Colider(heater);
         Item<Interactable>("CookMeat", 19, -1);
         Make("FireMobile", 21.34f, -2.02f, 1, 1).AddComponent<ParticleSystem>().Play();
         Make("PlacingForWoodToFire", 23, -2, 2, 2, null, true).AddComponent<colider2>();
@@ -191,6 +192,7 @@ public static class Program
     public static void Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
         try
         {
             switch (words[0])

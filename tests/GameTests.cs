@@ -199,7 +199,9 @@ public class GameTests
         Assert.Equal(1, Count("sound: click"));
         Assert.Equal(1, Count("admob interstitial shown"));
         GameObject before = GameObject.Find("Apple");
-        Play("wait 2.1");
+        Play("wait 1.9");
+        Assert.Same(before, GameObject.Find("Apple"));
+        Play("wait 0.2");
         Assert.NotSame(before, GameObject.Find("Apple"));
         AssertAt(14, 2, "Apple");
         AssertAt(-2, -3.5f, "Cloth1");
