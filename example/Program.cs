@@ -106,7 +106,6 @@ public static class Program
         for (int i = 1; i <= 2; i++)
         {
             ClothAttacherObjects cloth = Item<ClothAttacherObjects>("Cloth" + i, i - 3, -3.5f, "Untagged", areas);
-            cloth.gameObject.AddComponent<Animator>();
             cloth.arrayOfFoldedTextures = folded;
             cloth.currentIndexHolding = i;
             cloth.targetObjectTag = "Player";
@@ -148,7 +147,7 @@ public static class Program
         Colider(heater);
         Item<Interactable>("CookMeat", 19, -1);
         Make("FireMobile", 21.34f, -2.02f, 1, 1).AddComponent<ParticleSystem>().Play();
-        Make("PlacingForWoodToFire", 23, -2, 2, 2, null, true).AddComponent<colider2>();
+        Make("PlacingForWoodToFire", 22, -2, 2, 2, null, true).AddComponent<colider2>();
         Item<Interactable>("Wood", 24, 1, "wood");
         GameObject windowOpen = Make("windowOpen", -6, 3, 1.5f, 1.5f, null, true), windowClose = Make("windowClose", -6, 3, 1.5f, 1.5f, null, true);
         windowOpen.SetActive(false);

@@ -2,10 +2,9 @@ using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
-/// The box collider is removed and re-added on every outfit swap, so it must be a BoxCollider2D for
-/// the re-added one to fit the new folded sprite.
+/// The box collider is removed and re-added on every outfit swap, so that the re-added one fits the
+/// new folded sprite; it is not a required component, as the engine would refuse to remove it.
 /// </summary>
-[RequireComponent(typeof(BoxCollider2D))]
 public class ClothAttacherObjects : Interactable
 {
     [Header("For Clothes")]
@@ -200,9 +199,9 @@ public class ClothAttacherObjects : Interactable
                             //if there is an animation, animate the targeted object
                             if (placeData.clipToPlay != null)
                             {
-                                // This animator is the item's own, whereas the overlap branch uses
-                                // the root's.
-                                GetComponent<Animator>().Play(placeData.clipToPlay.name);
+                                // As in the overlap branch, the root of the new hierarchy is the
+                                // area's owner.
+                                transform.root.GetComponent<Animator>().Play(placeData.clipToPlay.name);
                             }
                         }
                         else

@@ -77,7 +77,7 @@ public class Colider : MonoBehaviour {
 		if (gameObject.name == "waters" && other.gameObject.tag == "Eatable") {
 			// Clearing the selection stops the drag, so the jump tween isn't fought by the mover.
 			ItemMover.selectedItem = null;
-			other.gameObject.transform.DOLocalJump (new Vector3 (other.gameObject.transform.position.x + 2f, other.gameObject.transform.position.y, 0f), 0.3f, 3, 0.5f)
+			other.gameObject.transform.DOJump (new Vector3 (other.gameObject.transform.position.x + 2f, other.gameObject.transform.position.y, 0f), 0.3f, 3, 0.5f)
 				.OnComplete(()=>{
 					other.gameObject.GetComponent<Interactable> ().ResetMe ();
 				});

@@ -28,8 +28,8 @@ public class colider2 : MonoBehaviour {
 	public void OnTriggerStay2D(Collider2D other)
 	{
 		// Looks up FireMobile by name every physics step while wood overlaps, so that object must
-		// exist in the scene.
-		if (gameObject.name == "PlacingForWoodToFire" && other.gameObject.tag == "wood" && GameObject.Find("FireMobile").GetComponent<ParticleSystem>().isPlaying) {
+		// exist in the scene. Wood that is already tweening is burning, and is not started again.
+		if (gameObject.name == "PlacingForWoodToFire" && other.gameObject.tag == "wood" && GameObject.Find("FireMobile").GetComponent<ParticleSystem>().isPlaying && !DOTween.IsTweening(other.transform)) {
 			ItemMover.selectedItem = null;
 			// Wood snaps to a fixed world position by the fire and then shrinks away before being
 			// reset.

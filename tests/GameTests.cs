@@ -38,6 +38,7 @@ public class GameTests
         Assert.Equal("dress1", SpriteOf("Character"));
         Assert.Equal("folded0", SpriteOf("Cloth1"));
         AssertAt(-4, -4.5f, "Cloth1");
+        Assert.Equal(0.5f, GameObject.Find("Cloth1").GetComponent<BoxCollider2D>().bounds.size.y, 2);
     }
 
     [Fact]
@@ -50,6 +51,14 @@ public class GameTests
         Assert.Equal(5, OrderOf("Cloth1"));
         Assert.Equal(2, Count("sound: place"));
         Assert.Equal(2, Count("Cupboard plays animation CupboardShake"));
+    }
+
+    [Fact]
+    public void ClothDroppedAboveAnAreaIsPlacedThroughTheRayAndAnimatesTheOwner()
+    {
+        Play("drag Cloth1 1.6,2.5", "wait 1");
+        Assert.Equal("ShelfPoint1", T("Cloth1").parent.name);
+        Assert.Equal(1, Count("Cupboard plays animation CupboardShake"));
     }
 
     [Fact]

@@ -3,6 +3,7 @@
 // calls OnComplete once; a tween whose target is gone is dropped.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -26,6 +27,8 @@ namespace DG.Tweening
             running.Add(this);
         }
 
+        internal static bool Running(Transform target) { return running.Any(t => t.target == target); }
+
         public Tween OnComplete(Action action) { complete = action; return this; }
 
         void Update()
@@ -38,6 +41,11 @@ namespace DG.Tweening
             running.Remove(this);
             complete?.Invoke();
         }
+    }
+
+    public static class DOTween
+    {
+        public static bool IsTweening(object target) { return target is Transform t && Tween.Running(t); }
     }
 
     public static class ShortcutExtensions
@@ -62,10 +70,10 @@ namespace DG.Tweening
             return new Tween(t, duration, k => t.localScale = Vector3.Lerp(from, to, k));
         }
 
-        public static Tween DOLocalJump(this Transform t, Vector3 to, float jumpPower, int numJumps, float duration)
+        public static Tween DOJump(this Transform t, Vector3 to, float jumpPower, int numJumps, float duration)
         {
-            Vector3 from = t.localPosition;
-            return new Tween(t, duration, k => t.localPosition = Vector3.Lerp(from, to, k) + new Vector3(0, jumpPower * (float)Math.Abs(Math.Sin(Math.PI * numJumps * k)), 0));
+            Vector3 from = t.position;
+            return new Tween(t, duration, k => t.position = Vector3.Lerp(from, to, k) + new Vector3(0, jumpPower * (float)Math.Abs(Math.Sin(Math.PI * numJumps * k)), 0));
         }
     }
 }
