@@ -12,12 +12,12 @@ public class Colider : MonoBehaviour {
 	private float counter = 0;
 	private int count = 0;
 	Vector3 r1, r2;
-	bool abc;
+	bool meatCooked;
 	// Use this for initialization
 	void Start () {
 		r1 = rock1.transform.position;
 		r2 = rock2.transform.position;
-		abc = false;
+		meatCooked = false;
 	}
 	
 	public void OnMouseDown()
@@ -37,20 +37,20 @@ public class Colider : MonoBehaviour {
 				cage2.SetActive (true);
 				// Only children of Log1's first child are locked, and each must have an
 				// Interactable.
-				if(Log1.transform.GetChild(0).gameObject.transform.childCount > 0)
+				if(Log1.transform.GetChild(0).childCount > 0)
 				{
 					for (int i=0;i<=(Log1.transform.GetChild(0).childCount - 1);i++)
 					{
-						Log1.transform.GetChild(0).transform.GetChild(i).gameObject.GetComponent<Interactable>().isAllowToDrag = false;
+						Log1.transform.GetChild(0).GetChild(i).GetComponent<Interactable>().isAllowToDrag = false;
 					}
 				}
 			} else {
 				gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
-				if(Log1.transform.GetChild(0).gameObject.transform.childCount > 0)
+				if(Log1.transform.GetChild(0).childCount > 0)
 				{
 					for (int i=0;i<=(Log1.transform.GetChild(0).childCount - 1);i++)
 					{
-						Log1.transform.GetChild(0).transform.GetChild(i).gameObject.GetComponent<Interactable>().isAllowToDrag = true;
+						Log1.transform.GetChild(0).GetChild(i).GetComponent<Interactable>().isAllowToDrag = true;
 					}
 				}
 				cage1.SetActive (false);
@@ -117,14 +117,14 @@ public class Colider : MonoBehaviour {
 		// Meat cooks only while the fire is playing. Time accumulates across separate visits,
 		// because counter is never reset.
 		if (gameObject.name == "woodenHeater" && other.gameObject.name == "CookMeat" && fire.isPlaying) {
-			if (abc == false) {
+			if (meatCooked == false) {
 				counter = counter + Time.deltaTime;
 			}
 
 			if (counter >= 10f) {
-				// Once set, abc stops counting, but the sprite is still reassigned on every frame
+				// Once set, meatCooked stops counting, but the sprite is still reassigned on every frame
 				// the meat stays.
-				abc = true;
+				meatCooked = true;
 				other.gameObject.GetComponent<SpriteRenderer> ().sprite = cokedMEat;
 			}
 		}
