@@ -69,8 +69,7 @@ public class RateusScript : MonoBehaviour
 	}
 
 	public void CallingLater(){
-		Home.
-		SetActive (true);
+		Home.SetActive (true);
 		Rateus.SetActive (false);
 		Time.timeScale = 1;
 	}
