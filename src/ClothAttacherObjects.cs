@@ -76,7 +76,7 @@ public class ClothAttacherObjects : Interactable
             }
             else if (arrayOfColliders[i].GetComponent<PlacingObjectData>()) //if detect an area with placing data
             {
-                for (int j = 0, upperBound = arrayOfAreasToCollideWith.Length; j < upperBound; j++)
+                for (int j = 0; j < arrayOfAreasToCollideWith.Length; j++)
                 {                   
                     // An area only counts if it is the exact instance listed for this item, not
                     // just any object carrying PlacingObjectData.
@@ -164,7 +164,7 @@ public class ClothAttacherObjects : Interactable
         {            
             if(arrayOfRaycastHit2D[i].collider.GetComponent<PlacingObjectData>())
             {                
-                for (int j = 0, upperBound = arrayOfAreasToCollideWith.Length; j < upperBound; j++)
+                for (int j = 0; j < arrayOfAreasToCollideWith.Length; j++)
                 {                   
 
                     if (arrayOfRaycastHit2D[i].collider.GetInstanceID() == arrayOfAreasToCollideWith[j].GetInstanceID()) //if the detect the exact area that it can be collided with.
@@ -239,34 +239,34 @@ public class ClothAttacherObjects : Interactable
 
     /// <summary>
     /// Drops the item vertically onto the nearest "Ground" object; only Y changes. At least one
-    /// object tagged "Ground" must exist, or groundArray[0] throws.
+    /// object tagged "Ground" must exist, or groundDistances[0] throws.
     /// </summary>
     public void GoToGround()
     {
             //if we touch a ground, search for closest ground point
-            GameObject[] tempArray = GameObject.FindGameObjectsWithTag("Ground");
+            GameObject[] groundObjects = GameObject.FindGameObjectsWithTag("Ground");
 
-            float[] groundArray = new float[tempArray.Length];
+            float[] groundDistances = new float[groundObjects.Length];
 
-            for (int i = 0; i < groundArray.Length; i++)
+            for (int i = 0; i < groundDistances.Length; i++)
             {
-                groundArray[i] = Vector3.Distance(transform.position, tempArray[i].transform.position);
+                groundDistances[i] = Vector3.Distance(transform.position, groundObjects[i].transform.position);
             }
 
             // Linear scan for the minimum distance; when distances tie, the first one found wins.
-            float distance = groundArray[0];
+            float distance = groundDistances[0];
             int groundNumber = 0;
 
-            for (int i = 1; i < groundArray.Length; i++)
+            for (int i = 1; i < groundDistances.Length; i++)
             {
-                if (distance > groundArray[i])
+                if (distance > groundDistances[i])
                 {
-                    distance = groundArray[i];
+                    distance = groundDistances[i];
                     groundNumber = i;
                 }
             }
 
-            transform.DOMoveY(tempArray[groundNumber].transform.position.y, 0.5f).OnComplete(() =>
+            transform.DOMoveY(groundObjects[groundNumber].transform.position.y, 0.5f).OnComplete(() =>
             {
                 // Sorting order changes only after landing, so the item keeps its dragged layering
                 // while it falls.
