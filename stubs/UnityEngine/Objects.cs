@@ -16,14 +16,7 @@ namespace UnityEngine
         public int GetInstanceID() { return id; }
         internal virtual bool alive { get { return !destroyed; } }
         public static implicit operator bool(Object o) { return o != null && o.alive; }
-
-        /// <summary>At the frame's end; a component that another one on its object requires is refused, as the engine does.</summary>
-        public static void Destroy(Object o)
-        {
-            if (o is Component c && c.gameObject.components.Any(r => r.GetType().GetCustomAttributes(typeof(RequireComponentAttribute), true).Any(a => ((RequireComponentAttribute)a).type.IsInstanceOfType(c))))
-                Console.WriteLine("Can't remove " + c.GetType().Name + " because " + c.name + " depends on it");
-            else EngineLoop.destroyed.Add(o);
-        }
+        public static void Destroy(Object o) { EngineLoop.destroyed.Add(o); }
     }
 
     public class GameObject : Object

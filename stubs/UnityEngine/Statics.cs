@@ -46,10 +46,4 @@ namespace UnityEngine
 
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     public class SpaceAttribute : Attribute { public SpaceAttribute(float height) { } }
-
-    public class RequireComponentAttribute : Attribute
-    {
-        public readonly Type type;
-        public RequireComponentAttribute(Type type) { this.type = type; }
-    }
 }
